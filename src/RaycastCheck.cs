@@ -1,0 +1,34 @@
+[System.Serializable]
+public class RaycastCheck : UnityEngine.MonoBehaviour
+{
+    private UnityEngine.GameObject player1;
+    
+    public virtual void Start()
+    {
+        // An object named RAYCASTER must exist when Start runs.
+        this.player1 = UnityEngine.GameObject.Find("RAYCASTER");
+    }
+    
+    public virtual void Update()
+    {
+        // The renderer shows only within 1000 units and with no collider on the line to the
+        // raycaster.
+        if (UnityEngine.Vector3.Distance(this.transform.position, this.player1.transform.position) < 1000f)
+        {
+            if (!UnityEngine.Physics.Linecast(this.transform.position, this.player1.transform.position))
+            {
+                this.renderer.enabled = true;
+                // DrawLine appears only in the editor's Scene view.
+                UnityEngine.Debug.DrawLine(this.transform.position, this.player1.transform.position, UnityEngine.Color.green);
+            }
+            else
+            {
+                this.renderer.enabled = false;
+            }
+        }
+        else
+        {
+            this.renderer.enabled = false;
+        }
+    }
+}

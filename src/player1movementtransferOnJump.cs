@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public enum player1movementtransferOnJump{
+	None, 
+	InitTransfer,
+	PermaTransfer,
+	PermaLocked
+}

@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public enum player2movementtransferOnJump{
+	None, 
+	InitTransfer,
+	PermaTransfer,
+	PermaLocked
+}
