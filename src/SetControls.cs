@@ -6,7 +6,7 @@ using UnityEngine;
 public class SetControls : MonoBehaviour
 {
 
-    string[] buttonNames;
+    string[] buttonNames = new string[7];
 
     public IEnumerator SetButtonByInput(int i)
     {
