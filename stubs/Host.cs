@@ -78,15 +78,22 @@ namespace UnityEngine
             }
             foreach (var l in later.Where(l => l.Key <= Time.time).ToList()) { later.Remove(l); l.Value(); }
             Each("LateUpdate");
+            if (click != null) GUIPass();
+            click = null;
+            GUIPass();
+            Input.down.Clear(); Input.up.Clear(); Input.inputString = "";
+            LoadPending();
+        }
+
+        /// <summary>One OnGUI pass: the click's event pass first where there is one, then the repaint pass that is kept.</summary>
+        static void GUIPass()
+        {
             drawn.Clear();
             foreach (MonoBehaviour mb in Running())
             {
                 GUI.skin = null;
                 Call(mb, "OnGUI");
             }
-            click = null;
-            Input.down.Clear(); Input.up.Clear(); Input.inputString = "";
-            LoadPending();
         }
 
         static void StartNew()
