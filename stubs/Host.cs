@@ -73,7 +73,7 @@ namespace UnityEngine
                 foreach (var inv in mb.invokes.Where(i => i.Value <= Time.time).ToList())
                 {
                     mb.invokes.Remove(inv);
-                    if (mb.Method(inv.Key).Invoke(mb, null) is IEnumerator routine) mb.StartCoroutine(routine);
+                    if (Call(mb, mb.Method(inv.Key), null) is IEnumerator routine) mb.StartCoroutine(routine);
                 }
             }
             foreach (var l in later.Where(l => l.Key <= Time.time).ToList()) { later.Remove(l); l.Value(); }
