@@ -119,7 +119,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in Running()) if (!mb.destroyed && mb.started) Call(mb, message);
         }
 
-        static object Call(MonoBehaviour mb, string message)
+        internal static object Call(MonoBehaviour mb, string message)
         {
             MethodInfo m = mb.Method(message);
             return m == null ? null : Call(mb, m, null);
