@@ -100,7 +100,7 @@ namespace UnityEngine
         {
             List<MonoBehaviour> fresh;
             while ((fresh = Running().Where(mb => !mb.awoken).ToList()).Count > 0)
-                foreach (MonoBehaviour mb in fresh) { mb.awoken = true; Call(mb, "Awake"); }
+                foreach (MonoBehaviour mb in fresh) { mb.awoken = true; Call(mb, "Awake"); Call(mb, "Main"); }
             foreach (MonoBehaviour mb in Running().Where(mb => !mb.started).ToList())
             {
                 mb.started = true;

@@ -46,7 +46,7 @@ public class VisualTests : Scene
         shown.gameObject.AddComponent<Renderer>().enabled = false;
         TextureSize texture = Add<TextureSize>();
         texture.gameObject.AddComponent<GUITexture>();
-        TimeDestroy timed = Add<TimeDestroy>();
+        TimeDestroy timed = Add<TimeDestroy>("TIMED");
         timed.gameObject.AddComponent<Camera>().enabled = false;
         makeblind wall = Add<makeblind>();
         wall.Player1 = Add<Transform>();
@@ -57,6 +57,10 @@ public class VisualTests : Scene
         Assert.Equal((0.25f, 320f, 320f), (texture.transform.position.x, texture.guiTexture.pixelInset.width, texture.guiTexture.pixelInset.height));
         Assert.True(timed.camera.enabled);
         Assert.Equal(new Vector3(0, 0, 1417), wall.transform.position);
+        Seconds(7.9f);
+        Assert.NotNull(GameObject.Find("TIMED"));
+        Seconds(0.2f);
+        Assert.Null(GameObject.Find("TIMED"));
     }
 
     [Fact]
