@@ -10,8 +10,11 @@ public class SetControls : MonoBehaviour
 
     public IEnumerator SetButtonByInput(int i)
     {
-        // Checks once per frame. inputString holds only characters typed this frame.
-        while (!Input.anyKey)
+        // Waits for the key or click that started it to be let go, then checks once per frame
+        // for a typed character. inputString holds only characters typed this frame.
+        while (Input.anyKey)
+            yield return null;
+        while (Input.inputString == "")
             yield return null;
 
         buttonNames[i] = Input.inputString;

@@ -512,7 +512,7 @@ public class slug_tutorial : MonoBehaviour
 				slug.transform.position = slugPosition;
 				// Remembers a block placed below the floor as the restart point used after a
 				// missed jump.
-				if (holeHeight < levelHeight)
+				if (holeHeight < 0)
 				{
 					slugEdge = z;
 				}

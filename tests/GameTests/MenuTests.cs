@@ -215,9 +215,15 @@ public class MenuTests : Scene
     public void TypedKeyIsStoredAsTheButton()
     {
         SetControls controls = Add<SetControls>();
+        Host.Press("x");
+        Host.Type("x");
         controls.StartCoroutine(controls.SetButtonByInput(6));
         string[] buttons = (string[])typeof(SetControls).GetField("buttonNames", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controls);
         Host.Frames(3);
+        Host.Release("x");
+        Host.Frame();
+        Host.Press("left shift");
+        Host.Frames(2);
         Assert.Null(buttons[6]);
         Host.Type("k");
         Host.Frames(2);

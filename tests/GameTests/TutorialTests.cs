@@ -69,6 +69,15 @@ public class TutorialTests : Scene
         Run();
         Run();
         Assert.Contains(GameObject.FindGameObjectsWithTag("units"), block => block.transform.position.y == -400);
+        // A hole on the lowered floor becomes the restart point of the next missed jump.
+        lesson.height_jump_curve = Flat(-1);
+        runner.transform.position = new Vector3(0, -400, runner.transform.position.z);
+        Run();
+        runner.transform.position = new Vector3(0, -450, runner.transform.position.z);
+        Run();
+        Run();
+        GameObject[] blocks = GameObject.FindGameObjectsWithTag("units");
+        Assert.Equal(blocks.Length, blocks.Select(block => block.transform.position.z).Distinct().Count());
     }
 
     [Fact]
