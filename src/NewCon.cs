@@ -22,9 +22,7 @@ public class NewCon : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        // flag is always true, so comparing with it is a plain boolean test.
-        bool flag = true;
-        if (this.singleplayer == flag)
+        if (this.singleplayer)
         {
             // While Restart, Pause, Exit or Mute is held, all four fields keep last frame's
             // values. Those buttons never count as actions.
@@ -55,7 +53,7 @@ public class NewCon : UnityEngine.MonoBehaviour
                             else
                             {
                                 this.action = false;
-                                if (this.checkdown == flag)
+                                if (this.checkdown)
                                 {
                                     // actionup is true for exactly one Update. On the next frame
                                     // checkdown is false, and the else branch clears it.
@@ -76,7 +74,7 @@ public class NewCon : UnityEngine.MonoBehaviour
         {
             // player1 picks which key this instance reads. Two copies of the script give each
             // player separate state.
-            if (this.player1 == flag)
+            if (this.player1)
             {
                 if (!UnityEngine.Input.GetButton("Restart"))
                 {
@@ -102,7 +100,7 @@ public class NewCon : UnityEngine.MonoBehaviour
                                 else
                                 {
                                     this.action = false;
-                                    if (this.checkdown == flag)
+                                    if (this.checkdown)
                                     {
                                         this.actionup = true;
                                         this.checkdown = false;
@@ -145,7 +143,7 @@ public class NewCon : UnityEngine.MonoBehaviour
                                 else
                                 {
                                     this.action = false;
-                                    if (this.checkdown == flag)
+                                    if (this.checkdown)
                                     {
                                         this.actionup = true;
                                         this.checkdown = false;

@@ -23,7 +23,6 @@ public class NewEffect : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        bool flag = true;
         // bnchanged makes the effect toggle only when the threshold is crossed, not every frame.
         if (this.player1.velocity.z > NewEffect.bnspeed)
         {
@@ -35,7 +34,7 @@ public class NewEffect : UnityEngine.MonoBehaviour
         }
         else
         {
-            if (this.bnchanged == flag)
+            if (this.bnchanged)
             {
                 this.bnchanged = false;
                 this.grayscaleEffect.enabled = true;

@@ -30,13 +30,12 @@ public class PauseTime : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        bool flag = true;
         this.StartCoroutine_Auto(this.Pause1());
         // GetButton fires on any frame Exit is held. timeScale and PlayerPrefs persist past
         // LoadLevel, so both are restored first when paused.
         if (UnityEngine.Input.GetButton("Exit"))
         {
-            if (PauseTime.paused == flag)
+            if (PauseTime.paused)
             {
                 UnityEngine.Time.timeScale = this.diffTime;
                 UnityEngine.PlayerPrefs.SetFloat("Volume", this.storedvolume);
@@ -47,7 +46,6 @@ public class PauseTime : UnityEngine.MonoBehaviour
     
     public virtual System.Collections.IEnumerator Pause1()
     {
-        bool flag = true;
         if (UnityEngine.Input.GetButtonDown("Pause"))
         {
             if (!PauseTime.paused)
@@ -64,7 +62,7 @@ public class PauseTime : UnityEngine.MonoBehaviour
         }
         if (UnityEngine.Input.GetButtonDown("Pause"))
         {
-            if (PauseTime.paused == flag)
+            if (PauseTime.paused)
             {
                 PauseTime.paused = false;
                 UnityEngine.Time.timeScale = this.diffTime;

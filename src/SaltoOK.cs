@@ -12,15 +12,13 @@ public class SaltoOK : MonoBehaviour
 
 	void LateUpdate ()
 	{
-		bool b = true;
-		 
 		// Only "Normal" and "Atomic" play the jump, and only while grounded.
-		if (PlayerPrefs.GetString ("Controls") == "Normal" && NewCon.actionup == b && player1.isGrounded) {
+		if (PlayerPrefs.GetString ("Controls") == "Normal" && NewCon.actionup && player1.isGrounded) {
 			saltoAudio.Play ();
 		}
 
 		 
-		if (PlayerPrefs.GetString ("Controls") == "Atomic" && NewCon.actiondown == b && player1.isGrounded) {
+		if (PlayerPrefs.GetString ("Controls") == "Atomic" && NewCon.actiondown && player1.isGrounded) {
 			saltoAudio.Play ();
 		}		
 	}

@@ -99,7 +99,6 @@ public class slug_tutorial : MonoBehaviour
 	
 	private void tutorialProgram()
 	{
-		bool @true = true;
 		switch (tutorialStage)
 		{
 			case 0:
@@ -108,7 +107,7 @@ public class slug_tutorial : MonoBehaviour
 				if (PlayerPrefs.GetString("Controls") == "Normal")
 				{
 					((TextMesh) text1.GetComponent(typeof(TextMesh))).text = "Hold any button to run";
-					if (newcon.action == @true)
+					if (newcon.action)
 					{
 						// Progress is blocks recycled since slugTotal; releasing resets it, so the
 						// goal must be reached in one continuous run.
@@ -127,7 +126,7 @@ public class slug_tutorial : MonoBehaviour
 				}
 				else
 				{
-					if (newcon.action == @true)
+					if (newcon.action)
 					{
 						slugSpent = 0;
 						slugTotal = (int) timeStep;
@@ -268,7 +267,7 @@ public class slug_tutorial : MonoBehaviour
 				slugSpent = timeStep - slugTotal;
 				// Releasing the button clears the hold flag on every frame, so only the latest
 				// input counts at touchdown.
-				if (newcon.actionup == @true)
+				if (newcon.actionup)
 				{
 					isHolding = false;
 				}
@@ -277,7 +276,7 @@ public class slug_tutorial : MonoBehaviour
 					if (PlayerPrefs.GetString("Controls") == "Normal")
 					{
 						((TextMesh) text1.GetComponent(typeof(TextMesh))).text = "hold to land";
-						if (newcon.action == @true)
+						if (newcon.action)
 						{
 							isHolding = true;
 						}
@@ -359,7 +358,7 @@ public class slug_tutorial : MonoBehaviour
 				}
 				// Counts each touchdown once: hasLanded latches until the player leaves the
 				// ground.
-				if (startLanding == @true)
+				if (startLanding)
 				{
 					if (player1Controller.isGrounded)
 					{
@@ -458,7 +457,7 @@ public class slug_tutorial : MonoBehaviour
 				else
 				{
 					((TextMesh) text1.GetComponent(typeof(TextMesh))).text = consecutiveLandings + " / " + consecutiveJumpsToWin;
-					if (startLanding == @true)
+					if (startLanding)
 					{
 						if (player1Controller.isGrounded)
 						{
