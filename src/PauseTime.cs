@@ -82,31 +82,31 @@ public class PauseTime : UnityEngine.MonoBehaviour
     
     public virtual void OnGUI()
     {
-        int buttonWidth = (UnityEngine.Screen.width / 6);
+        int buttonWidth = UnityEngine.Screen.width / 6;
         // At width 1920: rightColumn is 1152, buttonWidth 320, left 448, and extraWidth is 704
         // minus the button margin.
-        float rightColumn = ((float)UnityEngine.Screen.width - (float)UnityEngine.Screen.width / 2.5f);
-        float top = ((UnityEngine.Screen.height / 3));
-        float left = ((float)UnityEngine.Screen.width - rightColumn - (float)buttonWidth);
-        float extraWidth = (rightColumn - left - (float)UnityEngine.GUI.skin.button.margin.top);
+        float rightColumn = UnityEngine.Screen.width - UnityEngine.Screen.width / 2.5f;
+        float top = UnityEngine.Screen.height / 3;
+        float left = UnityEngine.Screen.width - rightColumn - buttonWidth;
+        float extraWidth = rightColumn - left - UnityEngine.GUI.skin.button.margin.top;
         UnityEngine.GUI.skin = this.mySkin;
         // The overlay keys off timeScale 0, not the paused flag, and hides while any key is held.
         if (UnityEngine.Time.timeScale == 0f)
         {
             if (!UnityEngine.Input.anyKey)
             {
-                UnityEngine.GUI.Button(new UnityEngine.Rect(left, top, (float)buttonWidth + extraWidth + (float)(UnityEngine.Screen.height / 80), (float)(UnityEngine.Screen.height / 20)), "Press P to exit Pause", "menutitle");
-                UnityEngine.GUI.Button(new UnityEngine.Rect(left, top + (float)(UnityEngine.Screen.height / 20) + (float)(UnityEngine.Screen.height / 80), (float)buttonWidth + extraWidth + (float)(UnityEngine.Screen.height / 80), (float)(UnityEngine.Screen.height / 20)), "Hold any button to clear the screen", "menutitle");
-                UnityEngine.GUI.Button(new UnityEngine.Rect(left, top + 2f * (float)(UnityEngine.Screen.height / 20) + (float)(2 * (UnityEngine.Screen.height / 80)), (float)buttonWidth + extraWidth + (float)(UnityEngine.Screen.height / 80), (float)(UnityEngine.Screen.height / 20)), "Press ESC to ga back to Menu", "menutitle");
+                UnityEngine.GUI.Button(new UnityEngine.Rect(left, top, buttonWidth + extraWidth + UnityEngine.Screen.height / 80, UnityEngine.Screen.height / 20), "Press P to exit Pause", "menutitle");
+                UnityEngine.GUI.Button(new UnityEngine.Rect(left, top + UnityEngine.Screen.height / 20 + UnityEngine.Screen.height / 80, buttonWidth + extraWidth + UnityEngine.Screen.height / 80, UnityEngine.Screen.height / 20), "Hold any button to clear the screen", "menutitle");
+                UnityEngine.GUI.Button(new UnityEngine.Rect(left, top + 2f * (UnityEngine.Screen.height / 20) + 2 * (UnityEngine.Screen.height / 80), buttonWidth + extraWidth + UnityEngine.Screen.height / 80, UnityEngine.Screen.height / 20), "Press ESC to ga back to Menu", "menutitle");
                 // A value of 1 shows the offline line. Any other value shows the saved name as
                 // online.
                 if (login_script.user_id_volatile != 1)
                 {
-                    UnityEngine.GUI.Label(new UnityEngine.Rect(left, top - (float)(UnityEngine.Screen.height / 20) - (float)(UnityEngine.Screen.height / 80), (float)buttonWidth + extraWidth + (float)(UnityEngine.Screen.height / 80), (float)(UnityEngine.Screen.height / 20)), UnityEngine.PlayerPrefs.GetString("name") + " - ONLINE", "menutitle");
+                    UnityEngine.GUI.Label(new UnityEngine.Rect(left, top - UnityEngine.Screen.height / 20 - UnityEngine.Screen.height / 80, buttonWidth + extraWidth + UnityEngine.Screen.height / 80, UnityEngine.Screen.height / 20), UnityEngine.PlayerPrefs.GetString("name") + " - ONLINE", "menutitle");
                 }
                 else
                 {
-                    UnityEngine.GUI.Label(new UnityEngine.Rect(left, top - (float)(UnityEngine.Screen.height / 20) - (float)(UnityEngine.Screen.height / 80), (float)buttonWidth + extraWidth + (float)(UnityEngine.Screen.height / 80), (float)(UnityEngine.Screen.height / 20)), "YOU ARE CURRENTLY OFFLINE", "menutitle");
+                    UnityEngine.GUI.Label(new UnityEngine.Rect(left, top - UnityEngine.Screen.height / 20 - UnityEngine.Screen.height / 80, buttonWidth + extraWidth + UnityEngine.Screen.height / 80, UnityEngine.Screen.height / 20), "YOU ARE CURRENTLY OFFLINE", "menutitle");
                 }
             }
         }

@@ -34,15 +34,15 @@ public class TRAGUARDO : UnityEngine.MonoBehaviour
         UnityEngine.GUI.skin = this.mySkin;
         // Layout scales with the screen. At 1920x1080, buttons are 320 wide and 54 tall, top is
         // 360, and fonts are 36.
-        int buttonWidth = (UnityEngine.Screen.width / 6);
-        float top = ((UnityEngine.Screen.height / 3));
+        int buttonWidth = UnityEngine.Screen.width / 6;
+        float top = UnityEngine.Screen.height / 3;
         // This changes styles 19 and 8 of the assigned skin on every pass, so mySkin needs at
         // least 20 custom styles.
-        UnityEngine.GUI.skin.customStyles[19].fixedHeight = (UnityEngine.Screen.height / 20);
-        UnityEngine.GUI.skin.customStyles[19].fontSize = (UnityEngine.Screen.height / 30);
-        UnityEngine.GUI.skin.customStyles[8].fontSize = (UnityEngine.Screen.height / 30);
-        UnityEngine.GUI.skin.customStyles[8].padding.top = (UnityEngine.Screen.height / 140);
-        UnityEngine.GUI.skin.customStyles[19].padding.top = (UnityEngine.Screen.height / 140);
+        UnityEngine.GUI.skin.customStyles[19].fixedHeight = UnityEngine.Screen.height / 20;
+        UnityEngine.GUI.skin.customStyles[19].fontSize = UnityEngine.Screen.height / 30;
+        UnityEngine.GUI.skin.customStyles[8].fontSize = UnityEngine.Screen.height / 30;
+        UnityEngine.GUI.skin.customStyles[8].padding.top = UnityEngine.Screen.height / 140;
+        UnityEngine.GUI.skin.customStyles[19].padding.top = UnityEngine.Screen.height / 140;
         // The ready flags only hide the HOLD prompts. Nothing here waits for them before judging
         // the race.
         if (UnityEngine.Input.GetButtonDown("Player1"))
@@ -55,15 +55,15 @@ public class TRAGUARDO : UnityEngine.MonoBehaviour
         }
         if (!this.player1Ready)
         {
-            UnityEngine.GUI.Button(new UnityEngine.Rect((float)((UnityEngine.Screen.width / 4) - (buttonWidth / 2)), (float)top, (float)buttonWidth, (float)(UnityEngine.Screen.height / 20)), "HOLD A", "menutitle");
+            UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 4 - buttonWidth / 2, top, buttonWidth, UnityEngine.Screen.height / 20), "HOLD A", "menutitle");
         }
         if (!this.player2Ready)
         {
-            UnityEngine.GUI.Button(new UnityEngine.Rect((float)((3 * (UnityEngine.Screen.width / 4)) - (buttonWidth / 2)), (float)top, (float)buttonWidth, (float)(UnityEngine.Screen.height / 20)), "HOLD L", "newscore");
+            UnityEngine.GUI.Button(new UnityEngine.Rect(3 * (UnityEngine.Screen.width / 4) - buttonWidth / 2, top, buttonWidth, UnityEngine.Screen.height / 20), "HOLD L", "newscore");
         }
         // OnGUI runs several times per frame. The p2wins guard keeps player 1 from also being
         // declared once player 2 has won.
-        if (this.player1Transform.position.z > (float)this.finale || this.player2Transform.position.y < (float)this.altezzamorte)
+        if (this.player1Transform.position.z > this.finale || this.player2Transform.position.y < this.altezzamorte)
         {
             if (!this.p2wins)
             {
@@ -74,10 +74,10 @@ public class TRAGUARDO : UnityEngine.MonoBehaviour
                     TRAGUARDO.p1nwins++;
                 }
                 this.p1wins = true;
-                UnityEngine.GUI.Button(new UnityEngine.Rect((float)((UnityEngine.Screen.width / 4) - (buttonWidth / 2)), (float)top, (float)buttonWidth, (float)(UnityEngine.Screen.height / 20)), "P1 WINS!", "menutitle");
-                UnityEngine.GUI.Button(new UnityEngine.Rect((float)((3 * (UnityEngine.Screen.width / 4)) - (buttonWidth / 2)), (float)top, (float)buttonWidth, (float)(UnityEngine.Screen.height / 20)), "P2 LOSES", "newscore");
-                UnityEngine.GUI.Button(new UnityEngine.Rect((float)((UnityEngine.Screen.width / 4) - (buttonWidth / 2)), (float)top + (float)(UnityEngine.Screen.height / 20) + (float)(UnityEngine.Screen.height / 80), (float)buttonWidth, (float)(UnityEngine.Screen.height / 20)), "SCORE: [" + TRAGUARDO.p1nwins + "]", "menutitle");
-                UnityEngine.GUI.Button(new UnityEngine.Rect((float)((3 * (UnityEngine.Screen.width / 4)) - (buttonWidth / 2)), (float)top + (float)(UnityEngine.Screen.height / 20) + (float)(UnityEngine.Screen.height / 80), (float)buttonWidth, (float)(UnityEngine.Screen.height / 20)), "SCORE: [" + TRAGUARDO.p2nwins + "]", "newscore");
+                UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 4 - buttonWidth / 2, top, buttonWidth, UnityEngine.Screen.height / 20), "P1 WINS!", "menutitle");
+                UnityEngine.GUI.Button(new UnityEngine.Rect(3 * (UnityEngine.Screen.width / 4) - buttonWidth / 2, top, buttonWidth, UnityEngine.Screen.height / 20), "P2 LOSES", "newscore");
+                UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 4 - buttonWidth / 2, top + UnityEngine.Screen.height / 20 + UnityEngine.Screen.height / 80, buttonWidth, UnityEngine.Screen.height / 20), "SCORE: [" + TRAGUARDO.p1nwins + "]", "menutitle");
+                UnityEngine.GUI.Button(new UnityEngine.Rect(3 * (UnityEngine.Screen.width / 4) - buttonWidth / 2, top + UnityEngine.Screen.height / 20 + UnityEngine.Screen.height / 80, buttonWidth, UnityEngine.Screen.height / 20), "SCORE: [" + TRAGUARDO.p2nwins + "]", "newscore");
                 // A Reload starts on every GUI pass while the result shows. The first one to
                 // finish loads LOADING about six seconds after the win.
                 this.StartCoroutine_Auto(this.Reload());
@@ -85,7 +85,7 @@ public class TRAGUARDO : UnityEngine.MonoBehaviour
         }
         // This mirrors the player 1 check. If both conditions hold on one pass, player 1's block
         // runs first and latches, so player 1 takes the round.
-        if (this.player2Transform.position.z > (float)this.finale || this.player1Transform.position.y < (float)this.altezzamorte)
+        if (this.player2Transform.position.z > this.finale || this.player1Transform.position.y < this.altezzamorte)
         {
             if (!this.p1wins)
             {
@@ -94,10 +94,10 @@ public class TRAGUARDO : UnityEngine.MonoBehaviour
                     TRAGUARDO.p2nwins++;
                 }
                 this.p2wins = true;
-                UnityEngine.GUI.Button(new UnityEngine.Rect((float)((UnityEngine.Screen.width / 4) - (buttonWidth / 2)), (float)top, (float)buttonWidth, (float)(UnityEngine.Screen.height / 20)), "P1 LOSES", "menutitle");
-                UnityEngine.GUI.Button(new UnityEngine.Rect((float)((3 * (UnityEngine.Screen.width / 4)) - (buttonWidth / 2)), (float)top, (float)buttonWidth, (float)(UnityEngine.Screen.height / 20)), "P2 WINS!", "newscore");
-                UnityEngine.GUI.Button(new UnityEngine.Rect((float)((UnityEngine.Screen.width / 4) - (buttonWidth / 2)), (float)top + (float)(UnityEngine.Screen.height / 20) + (float)(UnityEngine.Screen.height / 80), (float)buttonWidth, (float)(UnityEngine.Screen.height / 20)), "SCORE: [" + TRAGUARDO.p1nwins + "]", "menutitle");
-                UnityEngine.GUI.Button(new UnityEngine.Rect((float)((3 * (UnityEngine.Screen.width / 4)) - (buttonWidth / 2)), (float)top + (float)(UnityEngine.Screen.height / 20) + (float)(UnityEngine.Screen.height / 80), (float)buttonWidth, (float)(UnityEngine.Screen.height / 20)), "SCORE: [" + TRAGUARDO.p2nwins + "]", "newscore");
+                UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 4 - buttonWidth / 2, top, buttonWidth, UnityEngine.Screen.height / 20), "P1 LOSES", "menutitle");
+                UnityEngine.GUI.Button(new UnityEngine.Rect(3 * (UnityEngine.Screen.width / 4) - buttonWidth / 2, top, buttonWidth, UnityEngine.Screen.height / 20), "P2 WINS!", "newscore");
+                UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 4 - buttonWidth / 2, top + UnityEngine.Screen.height / 20 + UnityEngine.Screen.height / 80, buttonWidth, UnityEngine.Screen.height / 20), "SCORE: [" + TRAGUARDO.p1nwins + "]", "menutitle");
+                UnityEngine.GUI.Button(new UnityEngine.Rect(3 * (UnityEngine.Screen.width / 4) - buttonWidth / 2, top + UnityEngine.Screen.height / 20 + UnityEngine.Screen.height / 80, buttonWidth, UnityEngine.Screen.height / 20), "SCORE: [" + TRAGUARDO.p2nwins + "]", "newscore");
                 this.StartCoroutine_Auto(this.Reload());
             }
         }
