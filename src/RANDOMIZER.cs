@@ -2,13 +2,13 @@
 public class RANDOMIZER : UnityEngine.MonoBehaviour
 {
     public UnityEngine.CharacterController player1;
-    private int distance1;
+    private int distanceAhead;
     public float size1;
     public float starttime;
     
     public RANDOMIZER()
     {
-        this.distance1 = 900;
+        this.distanceAhead = 900;
         this.size1 = 500f;
     }
     
@@ -20,7 +20,7 @@ public class RANDOMIZER : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         // Keeps the spawner 900 units ahead of the player on z, with x and y unchanged.
-        this.transform.position = new UnityEngine.Vector3(this.transform.position.x, this.transform.position.y, this.player1.transform.position.z + (float)this.distance1);
+        this.transform.position = new UnityEngine.Vector3(this.transform.position.x, this.transform.position.y, this.player1.transform.position.z + this.distanceAhead);
         // Spawns unless the player moves backward faster than 1 unit per second, and only with the
         // "complex" skin.
         if (this.player1.velocity.z > -1f)
