@@ -9,7 +9,7 @@ public class SpeedMusicGold : MonoBehaviour {
 		if ( player1.velocity.z<boost ) {
 			// Pitch tracks speed below boost, as in SpeedMusicBase.
 			audio.pitch=player1.velocity.z/600;
-			audio.volume=audio.volume=Mathf.Lerp(audio.volume,1,0.01f);
+			audio.volume=Mathf.Lerp(audio.volume,1,0.01f);
 			}
 			
 		if (player1.velocity.z >= boost ){
@@ -17,7 +17,7 @@ public class SpeedMusicGold : MonoBehaviour {
 			// Volume eases 1% per frame toward 1 at gold or above and toward 0 between boost and
 			// gold.
 			if ( player1.velocity.z >= gold ) audio.volume=Mathf.Lerp(audio.volume,1,0.01f);
-			if ( player1.velocity.z <  gold ) audio.volume=audio.volume=Mathf.Lerp(audio.volume,0,0.01f);
+			if ( player1.velocity.z <  gold ) audio.volume=Mathf.Lerp(audio.volume,0,0.01f);
 			}
 		}
 	

@@ -11,21 +11,19 @@ public class TextureSize : MonoBehaviour
 	/// </summary>
 	void OnGUI () {
 		
-		float distX2 = 0.25f;
 		Vector3 tempPosition = transform.position;
-		tempPosition.x =  distX2;
+		tempPosition.x = 0.25f;
 		transform.position = tempPosition; 
 	
 		
-		int sizeV = Screen.width/4;
+		int quarterWidth = Screen.width/4;
 		Rect r2 = guiTexture.pixelInset;
-		r2.width = sizeV;
+		r2.width = quarterWidth;
 		guiTexture.pixelInset = r2;	
 
 		
-		int sizeV2 = Screen.width/4;
 		Rect r3 = guiTexture.pixelInset;
-		r3.height = sizeV2;
+		r3.height = quarterWidth;
 		guiTexture.pixelInset = r3;	
 		
 			

@@ -10,10 +10,9 @@ public class makeblind : MonoBehaviour {
 		if (Player1.position.z < 34000) {
 			// Keeps the wall 417 units ahead of the runner in z; only z changes, x and y keep
 			// their values.
-			float alocY = (Player1.position.z+417);
-			Vector3 alocX = this.transform.position;
-			alocX.z = alocY;
-			this.transform.position = alocX;
+			Vector3 wallPosition = this.transform.position;
+			wallPosition.z = Player1.position.z+417;
+			this.transform.position = wallPosition;
 		}
 	}
 	public virtual void Main (){
