@@ -17,12 +17,9 @@ public class level_segment : MonoBehaviour {
 	/// -1 the callers below throw on the array index.
 	/// </summary>
 	private int solveCurve ( object curveName  ){
-		{
-			var curves = curveList;
-			for (var curve = 0; curve < UnityScript.Lang.Extensions.get_length(curves); curve += 1) {
-				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(curveList[curve].platform_name, curveName)) {
-					return curve;
-				}
+		for (int curve = 0; curve < curveList.Length; curve++) {
+			if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(curveList[curve].platform_name, curveName)) {
+				return curve;
 			}
 		}
 		UnityEngine.Debug.Log("[ERROR] <curve name does not exist>");

@@ -76,16 +76,13 @@ public class slug_tutorial : MonoBehaviour
 	
 	public virtual void Awake()
 	{
+		// Needs at least one object tagged "units" in the scene, or the indexing below throws.
+		GameObject[] slugBegin = GameObject.FindGameObjectsWithTag("units");
+		for (int i = 0; i < nSlug; i++)
 		{
-			GameObject[] testtag = default(GameObject[]);
-			// Needs at least one object tagged "units" in the scene, or the indexing below throws.
-			testtag = GameObject.FindGameObjectsWithTag("units");
-			for (int i = 0; i < nSlug; i++)
-			{
-				// Blocks start 40 apart along z regardless of slugSize, so keep slugSize at 40 or
-				// the first recycles leave gaps or overlaps.
-				slugArray.Push(Instantiate(testtag[0], new Vector3(0, 0, i * 40), Quaternion.identity));
-			}
+			// Blocks start 40 apart along z regardless of slugSize, so keep slugSize at 40 or
+			// the first recycles leave gaps or overlaps.
+			slugArray.Push(Instantiate(slugBegin[0], new Vector3(0, 0, i * 40), Quaternion.identity));
 		}
 		// The last spawned block is the front of the track; the next recycled block goes one
 		// slugSize past it.
@@ -313,7 +310,6 @@ public class slug_tutorial : MonoBehaviour
 				}
 				break;
 			case 8:
-				slugSpent = timeStep - slugTotal;
 				((TextMesh) text1.GetComponent(typeof(TextMesh))).text = "land on each platform";
 				slugSpent = timeStep - slugTotal;
 				if (slugSpent >= slugGoal_Sprint8)
@@ -501,11 +497,11 @@ public class slug_tutorial : MonoBehaviour
 	/// </summary>
 	private void updateSlug()
 	{
-		for (int z = 0; z < nSlug; z++)
+		for (int i = 0; i < nSlug; i++)
 		{
-			if (((GameObject) slugArray[z]).transform.position.z + (slugSize / 2) < player1.position.z)
+			if (((GameObject) slugArray[i]).transform.position.z + (slugSize / 2) < player1.position.z)
 			{
-				GameObject slug = (GameObject) slugArray[z];
+				GameObject slug = (GameObject) slugArray[i];
 				Vector3 slugPosition = slug.transform.position;
 				slugPosition.y = (levelHeight + holeHeight) * slugSize;
 				slug.transform.position = slugPosition;
@@ -513,7 +509,7 @@ public class slug_tutorial : MonoBehaviour
 				// missed jump.
 				if (holeHeight < 0)
 				{
-					slugEdge = z;
+					slugEdge = i;
 				}
 				slugPosition = slug.transform.position;
 				slugPosition.z = ((GameObject) slugArray[lastSlug]).transform.position.z + slugSize;
@@ -522,7 +518,7 @@ public class slug_tutorial : MonoBehaviour
 				slug.transform.position = slug.transform.position + slugAllocation;
 				slug.active = true;
 				timeStep = timeStep + 1;
-				lastSlug = z;
+				lastSlug = i;
 			}
 		}
 	}
@@ -533,12 +529,12 @@ public class slug_tutorial : MonoBehaviour
 	/// </summary>
 	private void updateSlugCurve()
 	{
-		for (int z = 0; z < nSlug; z++)
+		for (int i = 0; i < nSlug; i++)
 		{
-			if (((GameObject) slugArray[z]).transform.position.z + (slugSize / 2) < player1.position.z)
+			if (((GameObject) slugArray[i]).transform.position.z + (slugSize / 2) < player1.position.z)
 			{
 				holeHeight = (int) segments.platform_height("tutorial", slugSpent);
-				GameObject slug = (GameObject) slugArray[z];
+				GameObject slug = (GameObject) slugArray[i];
 				Vector3 slugPosition = slug.transform.position;
 				slugPosition.y = (levelHeight + holeHeight) * slugSize;
 				slug.transform.position = slugPosition;
@@ -554,7 +550,7 @@ public class slug_tutorial : MonoBehaviour
 					slug.active = false;
 				}
 				timeStep = timeStep + 1;
-				lastSlug = z;
+				lastSlug = i;
 			}
 		}
 	}

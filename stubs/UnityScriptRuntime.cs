@@ -10,11 +10,6 @@ namespace UnityScript.Lang
         public object this[int index] { get { return items[index]; } set { items[index] = value; } }
     }
 
-    public static class Extensions
-    {
-        public static int get_length(System.Array a) { return a.Length; }
-    }
-
     public static class UnityBuiltins
     {
         public static float parseFloat(string value) { return float.Parse(value, System.Globalization.CultureInfo.InvariantCulture); }
